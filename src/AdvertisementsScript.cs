@@ -9,6 +9,7 @@ public class AdvertisementsScript : MonoBehaviour
     public bool m_Caching = true;
 
     AirPushAdHelper m_AirScript = new AirPushAdHelper();
+    bool m_AdRequested;
 
     void Start()
     {
@@ -17,10 +18,10 @@ public class AdvertisementsScript : MonoBehaviour
 
     void Update()
     {
-        // gameover stays true until a BulletController's Start clears it, so this requests the ad
-        // on every frame after the game ends.
-        if (BulletController.gameover)
+        // gameover stays true until the next game starts: one ad for each game over
+        if (BulletController.gameover && !m_AdRequested)
         {
+            m_AdRequested = true;
             print("gt");
             m_AirScript.Start360Ad();
             print("asdf");
