@@ -28,6 +28,8 @@ public class BulletController : MonoBehaviour
         // Gives the user time to adjust before the balls start shooting
 		if (PlayerController.stopwatch.Elapsed.TotalSeconds > delay)
         {
+            // Stores the player's position for the next shot
+            playerPosition = player.transform.position;
             // If the bullet has already been fired and left the screen calls the Reset() method
             if (fired)
             {
@@ -37,15 +39,10 @@ public class BulletController : MonoBehaviour
                 {
                     Reset();
                 }
-
-                // Stores the player's position for the next shot
-                playerPosition = player.transform.position;
             }
             // Starts the first shot
             else
             {
-                // playerPosition is only set on later frames, so this first shot aims at its
-                // default, the origin.
                 fired = true;
                 ShotsFired();
             }
