@@ -35,6 +35,7 @@ public static class Scenes
     {
         GameObject harambe = Place("Harambe", 0, 0);
         harambe.tag = "Harambe";
+        harambe.transform.localScale = new Vector3(2.5f, 2.5f, 1);
         harambe.AddComponent<Collider2D>().radius = 1.5f;
         PlayerController player = harambe.AddComponent<PlayerController>();
         player.speed = 0.05f;
