@@ -76,7 +76,8 @@ public static class Program
     public static void Wait(double seconds)
     {
         Stopwatch clock = Stopwatch.StartNew();
-        for (int frame = 1; frame <= Math.Round(seconds / Engine.frameTime); frame++)
+        double frames = Math.Round(seconds / Engine.frameTime);
+        for (int frame = 1; frame <= frames; frame++)
         {
             Engine.Frame();
             long ahead = (long)(frame * Engine.frameTime * 1000) - clock.ElapsedMilliseconds;
@@ -94,7 +95,7 @@ public static class Program
             string line = "  " + shown.name + " (" + Math.Round(position.x, 2) + ", " + Math.Round(position.y, 2) + ")";
             SpriteRenderer renderer = shown.GetComponent<SpriteRenderer>();
             if (renderer != null)
-                line += renderer.enabled ? " " + (renderer.sprite == null ? "no sprite" : renderer.sprite.name) : " hidden";
+                line += renderer.enabled ? " " + renderer.sprite.name : " hidden";
             if (renderer != null && renderer.color.a != 1)
                 line += " alpha " + Math.Round(renderer.color.a, 2);
             Text text = shown.GetComponent<Text>();
