@@ -86,9 +86,10 @@ public class HeartController : MonoBehaviour
             if (watch.ElapsedMilliseconds > 700)
             {
                 // Timeline: h1 after 0 ms, a new sprite each 100 ms up to h7 after 600 ms. After
-                // 700 ms the heart hides and takes back originalHeart, so it looks normal when
-                // addLife shows it again.
-                heart.GetComponent<SpriteRenderer>().enabled = false;
+                // 700 ms the heart hides, unless addLife has shown it again meanwhile, and takes
+                // back originalHeart, so it looks normal when addLife shows it again.
+                if (PlayerController.life < heartNum)
+                    heart.GetComponent<SpriteRenderer>().enabled = false;
                 heart.GetComponent<SpriteRenderer>().sprite = originalHeart;
                 // Any heartNum other than 1 to 5 clears animate6.
                 if (heartNum == 1)
