@@ -89,22 +89,22 @@ public class BulletController : MonoBehaviour
         if (x < .315)
         {
             x = (Random.value * 60) - 30;
-            transform.position = new Vector3((float)x, (float)-17.5, 0);
+            transform.position = new Vector3((float)x, -17.5f, 0);
         }
         else if (x < .63)
         {
             x = (Random.value * 60) - 30;
-			transform.position = new Vector3((float)x, (float) 17.5, 0);
+			transform.position = new Vector3((float)x, 17.5f, 0);
         }
         else if (x < .815)
         {
             x = (Random.value * 36) - 18;
-			transform.position = new Vector3((float)-29.5, (float)x, 0);
+			transform.position = new Vector3(-29.5f, (float)x, 0);
         }
         else
         {
             x = (Random.value * 36) - 18;
-			transform.position = new Vector3((float)29.5, (float)x, 0);
+			transform.position = new Vector3(29.5f, (float)x, 0);
         }
         ShotsFired();
     }

@@ -31,8 +31,8 @@ public class PlayerController : MonoBehaviour
         // Statics outlive a scene, so they are all reset here for each new game.
         stopwatch = new Stopwatch();
         stopwatch.Start();
-        flipLeft = new Vector3((float)2.5, (float)2.5, 1);
-        flipRight = new Vector3((float)-2.5, (float)2.5, 1);
+        flipLeft = new Vector3(2.5f, 2.5f, 1);
+        flipRight = new Vector3(-2.5f, 2.5f, 1);
         // Life starts at 3 with hearts 1 to 3 shown. addLife and subLife assume visible hearts
         // match life.
         heart4.GetComponent<Renderer>().enabled = false;
@@ -59,13 +59,13 @@ public class PlayerController : MonoBehaviour
                 // Takes the position of the touch and uses it to move the player in that direction
                 Vector2 moving = Input.GetTouch(0).deltaPosition;
                 // Makes sure the player can't leave the bounds of the game
-                if (transform.position.x < (float)-24.5 && moving.x < 0 || transform.position.x > (float)24.5 && moving.x > 0)
+                if (transform.position.x < -24.5f && moving.x < 0 || transform.position.x > 24.5f && moving.x > 0)
                 {
                     // Only movement further outward is blocked. One large delta can still carry
                     // the player past ±24.5 or ±12.
                     moving.x = 0;
                 }
-                if (transform.position.y < (float)-12 && moving.y < 0 || transform.position.y > (float)12 && moving.y > 0)
+                if (transform.position.y < -12 && moving.y < 0 || transform.position.y > 12 && moving.y > 0)
                 {
                     moving.y = 0;
                 }
@@ -81,7 +81,7 @@ public class PlayerController : MonoBehaviour
                     transform.localScale = flipRight;
                 }
                 // Finally, moves the player
-				transform.position = transform.position + new Vector3(moving.x, moving.y, 0)*(float)(speed);
+				transform.position = transform.position + new Vector3(moving.x, moving.y, 0)*speed;
             }
         }
 
