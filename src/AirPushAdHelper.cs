@@ -7,14 +7,14 @@ using UnityEngine;
 public class AirPushAdHelper
 {
     AndroidJavaObject javaObj;
-    public void SetConfig(string m_AppId, string m_ApiKey, string m_PlacementId, bool m_SDKStatus, bool m_Caching)
+    public void SetConfig(string appId, string apiKey, string placementId, bool sdkStatus, bool caching)
     {
-        SetAppId(m_AppId);
-        SetApiKey(m_ApiKey);
-        SetPlacementId(m_PlacementId);
+        SetAppId(appId);
+        SetApiKey(apiKey);
+        SetPlacementId(placementId);
         // The Java side takes these flags as strings, so the booleans become
         // "EnableSDK"/"DisableSDK" and "Yes"/"No".
-        if (m_SDKStatus == true)
+        if (sdkStatus == true)
         {
             SetSDKStatus("EnableSDK");
         }
@@ -22,7 +22,7 @@ public class AirPushAdHelper
         {
             SetSDKStatus("DisableSDK");
         }
-        if (m_Caching == true)
+        if (caching == true)
         {
             SetCaching("Yes");
         }
@@ -39,9 +39,9 @@ public class AirPushAdHelper
     {
         setApiKey(apiKey);
     }
-    public void SetSDKStatus(string testMode)
+    public void SetSDKStatus(string sdkStatus)
     {
-        setSDKStatus(testMode);
+        setSDKStatus(sdkStatus);
     }
     public void SetPlacementId(string pid)
     {
@@ -49,7 +49,7 @@ public class AirPushAdHelper
     }
     public void SetCaching(string caching)
     {
-        EnableCaching(caching);
+        setCaching(caching);
     }
     public void Start360Ad()
     {
@@ -87,19 +87,19 @@ public class AirPushAdHelper
     {
         GetJavaObject().Call("setAppId", new object[] { appid });
     }
-    void setApiKey(string appKey)
+    void setApiKey(string apiKey)
     {
-        GetJavaObject().Call("setApiKey", new object[] { appKey });
+        GetJavaObject().Call("setApiKey", new object[] { apiKey });
     }
 
-    void EnableCaching(string cachEnabler)
+    void setCaching(string caching)
     {
-        GetJavaObject().Call("setCaching", new object[] { cachEnabler });
+        GetJavaObject().Call("setCaching", new object[] { caching });
     }
 
-    void setSDKStatus(string testMode)
+    void setSDKStatus(string sdkStatus)
     {
-        GetJavaObject().Call("setSDKStatus", new object[] { testMode });
+        GetJavaObject().Call("setSDKStatus", new object[] { sdkStatus });
     }
 
     void setPlacementId(string pid)
